@@ -1,0 +1,14 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// The kinds of feeder; NotAvailable asks for any.
+    /// </summary>
+    public enum LantavoFeederType
+    {
+        NotAvailable,
+        AnyFeeder,
+        AnyCutSheet,
+        AnyRollPaper,
+        Roll
+    }
+}
