@@ -51,7 +51,7 @@ namespace De.Lantavo.Printer.Tests
             Assert.Equal(5, destination.Placement.MaximumWastage);
             Assert.Equal(LantavoTargetChangeTypes.Unchanged, destination.ChangesBetweenPrinters(source));
 
-            Assert.Throws<ArgumentNullException>(() => destination.CopyPropertiesFrom(null));
+            Assert.Equal("source", Assert.Throws<ArgumentNullException>(() => destination.CopyPropertiesFrom(null)).ParamName);
             Assert.Throws<ArgumentException>(() => new OtherTarget().CopyPropertiesFrom(source));
         }
 
