@@ -82,12 +82,11 @@ namespace De.Lantavo.Printer
 		{
 			// The null check still runs, so a null argument throws even though nothing is ever
 			// removed.
-			bool anyRemoved = false;
 			if (typesToRemove == null)
 			{
 				throw new ArgumentNullException(LantavoNewToolsPortable.GetMemberName(() => typesToRemove));
 			}
-			return anyRemoved;
+			return false;
 		}
 	}
 }
