@@ -9,10 +9,10 @@ namespace De.Lantavo.Printer
 {
 	/// <summary>
 	/// The purpose of the class LantavoPrinterSpecificTypesCache is to describe a
-	/// dynamic list of <see cref="System.Type"/> objects. The classes de.Lantavo.Common.Model.LantavoPrinterStatePrinterSpecificOpenApi,
-	/// de.Lantavo.Common.Model.LantavoStacker, de.Lantavo.Common.Model.LantavoFolder and de.Lantavo.Common.Model.LantavoCutter from
+	/// dynamic list of <see cref="System.Type"/> objects. The classes De.Lantavo.Common.Model.LantavoPrinterStatePrinterSpecificOpenApi,
+	/// De.Lantavo.Common.Model.LantavoStacker, De.Lantavo.Common.Model.LantavoFolder and De.Lantavo.Common.Model.LantavoCutter from
 	/// media related dlls and/or plugins may need additional <see cref="System.Type"/> objects 
-	/// for successfully getting serializedused as printer related serialization.
+	/// for successfully getting serialized as part of a printer.
 	/// </summary>
 	public static class LantavoPrinterSpecificTypesCache
 	{
